@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# 在站点的副本上用新数据库启动FastCGI和nginx，用curl操作页面
+# 在站点副本上启动FastCGI和nginx，用curl操作页面
 cd "$(dirname "$0")/.."
 T=$(mktemp -d)
 cp -r src nginx.conf $T
@@ -14,7 +14,7 @@ INSERT INTO Teacher_Course SELECT i, 'k' || i, '课' || i, 't1', '张', '', 0, '
 fastcgi-mono-server4 /applications=/:src/______ /socket=tcp:127.0.0.1:9000 > log &
 pid=$!
 nginx -p . -c nginx.conf 2> err &
-trap "kill $pid $!" EXIT
+trap "kill $pid $!; rm -r $T" EXIT
 U=http://127.0.0.1:8080
 M=$U/teacher/Course/CourseManage.aspx
 for i in $(seq 60); do curl -sf $U/login.aspx > p && break; sleep 1; done
@@ -22,7 +22,7 @@ n=0 f=0
 t() { # 名称 条件
     if eval "$2"; then n=$((n + 1)); else f=$((f + 1)); echo "FAIL: $1"; fi
 }
-post() { # 回发页面$1：表单的隐藏字段加上其余参数
+post() { # 回发$1：隐藏字段加上其余参数
     a=()
     for v in $(grep -o 'name="__[A-Z]*" id="[^"]*" value="[^"]\+' p | sed 's/name="\(.*\)" id.*value="/\1=/') "${@:2}"; do
         a+=(--data-urlencode "$v")
