@@ -14,7 +14,7 @@ INSERT INTO Teacher_Course SELECT i, 'k' || i, '课' || i, 't1', '张', '', 0, '
 fastcgi-mono-server4 /applications=/:src/______ /socket=tcp:127.0.0.1:9000 > log &
 pid=$!
 nginx -p . -c nginx.conf 2> err &
-trap "kill $pid $!; rm -r $T" EXIT
+trap "kill $pid $!; rm -rf $T" EXIT
 U=http://127.0.0.1:8080
 M=$U/teacher/Course/CourseManage.aspx
 for i in $(seq 60); do curl -sf $U/login.aspx > p && break; sleep 1; done
