@@ -1,5 +1,4 @@
 #!/usr/bin/env bash
-# 在站点副本上启动FastCGI和nginx，用curl操作页面
 cd "$(dirname "$0")/.."
 T=$(mktemp -d)
 cp -r src nginx.conf $T
@@ -8,7 +7,7 @@ D=src/______/App_Data/DataBase
 rm -f $D.db
 sqlite3 $D.db < $D.sql
 sqlite3 $D.db "INSERT INTO Teacher VALUES ('t1', 'pw', '张', '', '', '', 'c1');
-INSERT INTO Course VALUES ('k1', '课1', 'c1'), ('k20', '操作系统', 'c1'), ('k30', '数学', 'c2');
+INSERT INTO Course VALUES ('k1', '课1', 'c1'), ('k20', '操作系统', 'c1'), ('k21', 'x', 'c1'), ('k30', '数学', 'c2');
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 11)
 INSERT INTO Teacher_Course SELECT i, 'k' || i, '课' || i, 't1', '张', '', 0, '', NULL, NULL FROM n"
 fastcgi-mono-server4 /applications=/:src/______ /socket=tcp:127.0.0.1:9000 > log &
@@ -22,7 +21,7 @@ n=0 f=0
 t() { # 名称 条件
     if eval "$2"; then n=$((n + 1)); else f=$((f + 1)); echo "FAIL: $1"; fi
 }
-post() { # 回发$1：隐藏字段加上其余参数
+post() { # 带隐藏字段回发$1
     a=()
     for v in $(grep -o 'name="__[A-Z]*" id="[^"]*" value="[^"]\+' p | sed 's/name="\(.*\)" id.*value="/\1=/') "${@:2}"; do
         a+=(--data-urlencode "$v")
@@ -41,6 +40,9 @@ t "sign in, lists" 'g GridView_show | grep -q 课1 && g GridView_select | grep -
 
 post $M 'GridView_select$ctl02$Button_select=x'
 t dialog 'grep -q "^showNew()" p'
+cp p q # 另一页面申请k21
+post $M 'GridView_select$ctl03$Button_select=x'
+mv q p
 post $M DropDownList_mode=实验 txttime=周三 Button_hd=x
 t apply 'grep -q "msg(.添加成功！.)" p && ! g GridView_select | grep -qw k20 &&
     [ "$(sqlite3 $D.db "SELECT * FROM Teacher_Course WHERE Tc_id = 12")" = "12|k20|操作系统|t1|张|实验|0|周三||" ]'

@@ -11,9 +11,9 @@ using System.Data.SqlClient;
 
 public partial class Teacher_CourseManage : System.Web.UI.Page
 {
-    public static string course_id;
-    public static string te_id;
-    public static string collegeid;
+    public string course_id { get { return (string)ViewState["course_id"]; } set { ViewState["course_id"] = value; } }
+    public string te_id;
+    public string collegeid;
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["type"] == null)//如果没有登录，跳转到登录页面
