@@ -66,7 +66,7 @@ namespace DataSetTableAdapters
         {
             return Db.Run("SELECT * FROM Course WHERE Course_id = @p0", course_id);
         }
-        public DataTable GetDataByCourseIDandTe_id(string collegeid, string te_id)
+        public DataTable GetDataByCollegeIDandTe_id(string collegeid, string te_id)
         {
             return Db.Run("SELECT * FROM Course WHERE College_id = @p0 AND Course_id NOT IN (SELECT Course_id FROM Teacher_Course WHERE Te_id = @p1)", collegeid, te_id);
         }

@@ -31,7 +31,7 @@ public partial class Teacher_CourseManage : System.Web.UI.Page
         collegeid = dt1.Rows[0][6].ToString();
         //绑定该老师学院可以选的课程
         DataSetTableAdapters.CourseTableAdapter ta4 = new DataSetTableAdapters.CourseTableAdapter();
-        DataTable dt4 = ta4.GetDataByCourseIDandTe_id(collegeid, te_id);
+        DataTable dt4 = ta4.GetDataByCollegeIDandTe_id(collegeid, te_id);
         GridView_select.DataSource = dt4;
         GridView_select.DataBind();
 
@@ -52,7 +52,7 @@ public partial class Teacher_CourseManage : System.Web.UI.Page
         GridView_show.DataBind();
         //绑定该老师学院可以选的课程
         DataSetTableAdapters.CourseTableAdapter ta5 = new DataSetTableAdapters.CourseTableAdapter();
-        DataTable dt5 = ta5.GetDataByCourseIDandTe_id(collegeid, te_id);
+        DataTable dt5 = ta5.GetDataByCollegeIDandTe_id(collegeid, te_id);
         GridView_select.DataSource = dt5;
         GridView_select.DataBind();
     }
@@ -103,7 +103,7 @@ public partial class Teacher_CourseManage : System.Web.UI.Page
         string cllegeID = dt0.Rows[0][6].ToString();
         //绑定该老师学院可以选的课程
         DataSetTableAdapters.CourseTableAdapter ta4 = new DataSetTableAdapters.CourseTableAdapter();
-        DataTable dt4 = ta4.GetDataByCourseIDandTe_id(cllegeID, id);
+        DataTable dt4 = ta4.GetDataByCollegeIDandTe_id(cllegeID, id);
         GridView_select.DataSource = dt4;
         GridView_select.DataBind();
     }
