@@ -100,10 +100,10 @@ public partial class Teacher_CourseManage : System.Web.UI.Page
         //刷新信息
         DataSetTableAdapters.TeacherTableAdapter Ta = new DataSetTableAdapters.TeacherTableAdapter();
         DataTable dt0 = Ta.GetDatabyTeid(id);
-        string cllegeID = dt0.Rows[0][6].ToString();
+        string collegeID = dt0.Rows[0][6].ToString();
         //绑定该老师学院可以选的课程
         DataSetTableAdapters.CourseTableAdapter ta4 = new DataSetTableAdapters.CourseTableAdapter();
-        DataTable dt4 = ta4.GetDataByCollegeIDandTe_id(cllegeID, id);
+        DataTable dt4 = ta4.GetDataByCollegeIDandTe_id(collegeID, id);
         GridView_select.DataSource = dt4;
         GridView_select.DataBind();
     }
