@@ -43,7 +43,7 @@ namespace DataSetTableAdapters
         }
         public int? QueryMaxTc_id()
         {
-            return Convert.ToInt32(Db.Run("SELECT COALESCE(MAX(Tc_id), 0) FROM Teacher_Course").Rows[0][0]);
+            return Convert.ToInt32(Db.Run("SELECT IFNULL(MAX(Tc_id), 0) FROM Teacher_Course").Rows[0][0]);
         }
         public void Insert(string tc_id, string course_id, string course_name, string te_id, string te_name, string mode, int registered, string time, bool? isnoteventing, bool? isok)
         {

@@ -77,7 +77,7 @@ public partial class Teacher_CourseManage : System.Web.UI.Page
         DataTable dt1 = Ta1.GetDatabyTeid(id);
         string name = dt1.Rows[0][2].ToString();
         DataSetTableAdapters.Teacher_CourseTableAdapter ta3 = new DataSetTableAdapters.Teacher_CourseTableAdapter();
-        Int32 maxid = ta3.QueryMaxTc_id() ?? 0;//得到Tc_id最大值
+        Int32 maxid = ta3.QueryMaxTc_id().Value;//得到Tc_id最大值
         maxid++;
         string tc_id = maxid.ToString();
         //得到授课方式
