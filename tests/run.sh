@@ -3,14 +3,14 @@ cd "$(dirname "$0")/.."
 T=$(mktemp -d)
 cp -r src nginx.conf $T
 cd $T
-D=src/______/App_Data/DataBase
+D=src/App_Data/DataBase
 rm -f $D.db
 sqlite3 $D.db < $D.sql
 sqlite3 $D.db "INSERT INTO Teacher VALUES ('t1', 'pw', '张', '', '', '', 'c1');
 INSERT INTO Course VALUES ('k1', '课1', 'c1'), ('k20', '操作系统', 'c1'), ('k21', 'x', 'c1'), ('k30', '数学', 'c2');
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 11)
 INSERT INTO Teacher_Course SELECT i, 'k' || i, '课' || i, 't1', '张', '', 0, '', NULL, NULL FROM n"
-fastcgi-mono-server4 /applications=/:src/______ /socket=tcp:127.0.0.1:9000 > log &
+fastcgi-mono-server4 /applications=/:src /socket=tcp:127.0.0.1:9000 > log &
 pid=$!
 nginx -p . -c nginx.conf 2> err &
 trap "kill $pid $!; rm -rf $T" EXIT
